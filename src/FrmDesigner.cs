@@ -75,7 +75,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 
 		public ElectronTools ETools { get; set; }
 
-		public IMessageBoxBase MessageBox { get; set; }
+		public IMessageBoxBase MessageBox { get; set; } = new MessageBoxBase();
 
 		/// <summary>
 		/// Simple constructor
