@@ -109,6 +109,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 				this.MyModel.OpenModel(mapPath);
 				LoadModel();
 				if (runRightNow) {
+					CreateHandle();
 					RunMap();
 				}
 			}
