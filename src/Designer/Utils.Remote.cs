@@ -1,12 +1,36 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using AiMap.Gateway;
 using DorbeZo.Tools.AlbeZa.Model;
 
 namespace AiMap.DorbeZo.UI.Designer {
-	// SKELETON: filled by the gateways work (issue 8).
 	public static partial class Utils
 	{
-		public static void ManageWebRemoteControl(string windowName) { throw new NotImplementedException(); }
+		/// <summary>
+		/// Asks the remote control to show the named window; throws when it does not answer.
+		/// </summary>
+		public static void ManageWebRemoteControl(string windowName)
+		{
+			RemoteControlClient.Post("window", new Dictionary<string, string>() { { "window", windowName } });
+		}
 
-		public static void ShowAndroidRemoteControl(AIModel model) { }
+		/// <summary>
+		/// Before a run of a map with an ANDROID stage, shows the remote devices window. The run uses
+		/// adb, not the remote control, so a remote control that does not answer is only reported.
+		/// </summary>
+		public static void ShowAndroidRemoteControl(AIModel model)
+		{
+			if (!model.Stages.Any(stage => stage.Type == StageType.ANDROID)) {
+				return;
+			}
+			try {
+				ManageWebRemoteControl("RemoteDevices");
+			}
+			catch (WebException e) {
+				Console.WriteLine($"The remote control does not answer, the run goes on without it: {e.Message}");
+			}
+		}
 	}
 }
