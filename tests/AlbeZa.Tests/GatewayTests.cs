@@ -101,6 +101,23 @@ namespace AlbeZa.Tests {
 		}
 
 		[Fact]
+		public void WrapperOfASavedAndroidMapSendsItsPayload()
+		{
+			StartRemoteControl();
+			AddStage(StageType.ANDROID);
+			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".aimap");
+			designer.Model.SaveModel(path, "aimap");
+			designer.Call("LoadModel");
+			designer.Click("exportMapToSocketServer_Click");
+			File.Delete(path);
+			Assert.True(Logged("POST /login {\"invocation\":\"DESIGNER_TO_ANDROID_INVOCATION\""));
+			Assert.True(Logged("POST /window {\"window\":\"RemoteWrapper\"}"));
+			FileInfo login = new DirectoryInfo(Path.Combine(Folder, "received")).GetFiles("*-login.json").OrderBy(f => f.LastWriteTime).Last();
+			Assert.Contains(Utils.GetOffuscatedMapString(designer.Form, designer.Model), File.ReadAllText(login.FullName));
+			login.Delete();
+		}
+
+		[Fact]
 		public void OcrSavesTheStageImageInTheRemoteControl()
 		{
 			StartRemoteControl();
