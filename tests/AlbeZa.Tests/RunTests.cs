@@ -131,7 +131,7 @@ namespace AlbeZa.Tests {
 		}
 
 		[Fact]
-		public void ArmedKeyPressesAreSeenOnceEachAndTogglePause()
+		public void EachPressOfTheArmedKeyIsSeenOnce()
 		{
 			AIModel map = new AIModel();
 			map.KeyboardController.KeyPauseInit((byte)Keys.Snapshot);
