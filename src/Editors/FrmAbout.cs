@@ -1,10 +1,19 @@
+using System.Reflection;
 using System.Windows.Forms;
-using DorbeZo.Tools.AlbeZa.Model;
 
 namespace DorbeZo.Tools.AlbeZa.Editors {
-	// SKELETON: filled by the dialogs work (issue 6).
-	public class FrmAbout : Form
+	/// <summary>
+	/// Shows the program's name and version, read from the assembly.
+	/// </summary>
+	public partial class FrmAbout : Form
 	{
-		
+		public FrmAbout()
+		{
+			InitializeComponent();
+			AssemblyName assembly = Assembly.GetExecutingAssembly().GetName();
+			Text = "About " + assembly.Name;
+			lblProduct.Text = assembly.Name + " - Intelligent map designer";
+			lblVersion.Text = "Version " + assembly.Version;
+		}
 	}
 }
