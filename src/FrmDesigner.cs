@@ -501,6 +501,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 				// The list entry is refreshed from MyStage.Name because the dialog may rename the
 				// stage. If no stage is selected, SelectedIndex is -1.
 				lbStages.Items[lbStages.SelectedIndex] = MyStage.Name;
+				btnStageCode.Enabled = MyStage.SourceCode?.Length > 0;
 
 				UpdateEditArea();
 			}
