@@ -1,15 +1,21 @@
-using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using AiMap.DorbeZo.UI.AndroidDom;
 using DorbeZo.Tools.AlbeZa.Model;
 
 namespace AiMap.DorbeZo.UI.Designer {
-	// SKELETON: filled by the editing work (issue 5).
+	/// <summary>
+	/// Keeps the stage list box in step with the map's stages and handles the stage clipboard.
+	/// </summary>
 	public class StageManager
 	{
 		public delegate void ClearingStageEditorAreaHandler();
 
+		/// <summary>
+		/// Raised when the stage editor area must be cleared.
+		/// </summary>
 		public event ClearingStageEditorAreaHandler OnClearingStageEditorArea;
 
 		readonly ListBox lbStages;
@@ -18,22 +24,100 @@ namespace AiMap.DorbeZo.UI.Designer {
 		{
 			this.lbStages = lbStages;
 			MyModel = model;
+			lbStages.KeyDown += CopyStageToClipBoard_Event;
+			lbStages.KeyDown += PasteStageFromClipBoard_Event;
 		}
 
 		public AIModel MyModel { get; set; }
 
-		public void AddStage(AIStage stage, bool isNew) { lbStages.Items.Add(stage.Name); }
+		/// <summary>
+		/// Adds the stage's list entry, after the others as in MyModel.Stages; a new stage is
+		/// selected.
+		/// </summary>
+		public void AddStage(AIStage stage, bool isNew)
+		{
+			lbStages.Items.Add(stage.Name);
+			if (isNew) {
+				lbStages.SelectedIndex = lbStages.Items.Count - 1;
+			}
+		}
 
-		public void Clear() { }
+		public void Clear()
+		{
+			lbStages.Items.Clear();
+			OnClearingStageEditorArea?.Invoke();
+		}
 
-		public void CopyImageToClipBoard(Image image) { throw new NotImplementedException(); }
+		public void CopyImageToClipBoard(Image image)
+		{
+			Clipboard.SetImage(image);
+		}
 
-		public void CopDomToClipBoard(string dom, Size screenSize) { throw new NotImplementedException(); }
+		/// <summary>
+		/// Puts the DOM on the clipboard as text: the uiautomator dump inside an AlbeZaDom element
+		/// that carries the screen size.
+		/// </summary>
+		public void CopDomToClipBoard(string dom, Size screenSize)
+		{
+			if (!string.IsNullOrEmpty(dom)) {
+				XElement text = new XElement("AlbeZaDom", new XAttribute("ScreenWidth", screenSize.Width), new XAttribute("ScreenHeight", screenSize.Height), XElement.Parse(dom));
+				Clipboard.SetText(text.ToString());
+			}
+		}
 
-		public void PasteDomFromClipBoard(AIStage stage, AndroidDomWinTree domTree, SplitContainer splitContainer) { throw new NotImplementedException(); }
+		/// <summary>
+		/// Gives the stage the DOM on the clipboard (what CopDomToClipBoard put there, or a plain
+		/// uiautomator dump, whose root node bounds give the screen size), makes it ANDROID and
+		/// shows its DOM tree.
+		/// </summary>
+		public void PasteDomFromClipBoard(AIStage stage, AndroidDomWinTree domTree, SplitContainer splitContainer)
+		{
+			XElement root = Utils.ClipboardXml();
+			if (root?.Name == "AlbeZaDom") {
+				stage.ScreenSize = new Size((int)root.Attribute("ScreenWidth"), (int)root.Attribute("ScreenHeight"));
+				root = root.Element("hierarchy");
+			}
+			else if (root?.Name == "hierarchy" && root.Element("node") != null) {
+				Rectangle bounds = new AndroidDomElement(root.Element("node")).Bounds;
+				stage.ScreenSize = new Size(bounds.Right, bounds.Bottom);
+			}
+			else {
+				return;
+			}
+			stage.DomString = root.ToString();
+			stage.Type = StageType.ANDROID;
+			MyModel.UpdateController(stage.Type);
+			domTree.ScaledScreenSize = stage.Screen == null ? Size.Empty : stage.Screen.Size;
+			domTree.LoadAndroidDom(stage.DomString, stage.ScreenSize);
+			splitContainer.Panel2Collapsed = false;
+		}
 
-		public void CopyStageToClipBoard_Event(object sender, KeyEventArgs e) { throw new NotImplementedException(); }
+		/// <summary>
+		/// Ctrl+C: copies the current stage with its steps.
+		/// </summary>
+		public void CopyStageToClipBoard_Event(object sender, KeyEventArgs e)
+		{
+			if (e.Control && e.KeyCode == Keys.C && MyModel.CurrentStage != null) {
+				Clipboard.SetText(AIModel.StageToXml(MyModel.CurrentStage).ToString());
+				e.Handled = true;
+			}
+		}
 
-		public void PasteStageFromClipBoard_Event(object sender, KeyEventArgs e) { throw new NotImplementedException(); }
+		/// <summary>
+		/// Ctrl+V: adds the stage on the clipboard to the map under a name not yet used.
+		/// </summary>
+		public void PasteStageFromClipBoard_Event(object sender, KeyEventArgs e)
+		{
+			if (e.Control && e.KeyCode == Keys.V) {
+				XElement root = Utils.ClipboardXml();
+				if (root?.Name == "Stage") {
+					AIStage stage = MyModel.StageFromXml(root);
+					stage.Name = Utils.UnusedName(stage.Name, MyModel.Stages.Select(s => s.Name));
+					MyModel.Stages.Add(stage);
+					AddStage(stage, true);
+					e.Handled = true;
+				}
+			}
+		}
 	}
 }
