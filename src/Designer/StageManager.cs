@@ -61,7 +61,7 @@ namespace AiMap.DorbeZo.UI.Designer {
 		{
 			if (!string.IsNullOrEmpty(dom)) {
 				XElement text = new XElement("AlbeZaDom", new XAttribute("ScreenWidth", screenSize.Width), new XAttribute("ScreenHeight", screenSize.Height), XElement.Parse(dom));
-				Clipboard.SetText(text.ToString());
+				Clipboard.SetText(text.ToString(SaveOptions.DisableFormatting));
 			}
 		}
 
@@ -84,7 +84,7 @@ namespace AiMap.DorbeZo.UI.Designer {
 			else {
 				return;
 			}
-			stage.DomString = root.ToString();
+			stage.DomString = root.ToString(SaveOptions.DisableFormatting);
 			stage.Type = StageType.ANDROID;
 			MyModel.UpdateController(stage.Type);
 			domTree.ScaledScreenSize = stage.Screen == null ? Size.Empty : stage.Screen.Size;

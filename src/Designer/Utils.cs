@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using System.Xml;
 using System.Xml.Linq;
 using AiMap.Designer.Entity;
 using DorbeZo.Tools.AlbeZa.Model;
@@ -122,7 +121,7 @@ namespace AiMap.DorbeZo.UI.Designer {
 		/// </summary>
 		public static Image GetBufferImage(bool withChallengeCanvasDrawer, bool showRuler, AIModel model)
 		{
-			Image source = withChallengeCanvasDrawer ? (Clipboard.ContainsImage() ? Clipboard.GetImage() : null) : ScreenCapture.Capture();
+			Image source = withChallengeCanvasDrawer ? ClipboardImage() : ScreenCapture.Capture();
 			if (source == null) {
 				return null;
 			}
@@ -151,6 +150,22 @@ namespace AiMap.DorbeZo.UI.Designer {
 		}
 
 		/// <summary>
+		/// The image on the clipboard; null when there is none or it cannot be read.
+		/// </summary>
+		static Image ClipboardImage()
+		{
+			try {
+				return Clipboard.ContainsImage() ? Clipboard.GetImage() : null;
+			}
+			catch (Exception) {
+				// Reading can fail: under Mono the X11 clipboard throws ExecutionEngineException or
+				// SerializationException for data it cannot convert (an image or a format another
+				// program answers for); under Windows it is busy while another program holds it.
+				return null;
+			}
+		}
+
+		/// <summary>
 		/// The clipboard text as XML; null when it holds no XML text.
 		/// </summary>
 		internal static XElement ClipboardXml()
@@ -158,7 +173,8 @@ namespace AiMap.DorbeZo.UI.Designer {
 			try {
 				return Clipboard.ContainsText() ? XElement.Parse(Clipboard.GetText()) : null;
 			}
-			catch (XmlException) {
+			catch (Exception) {
+				// Text that is not XML, or a clipboard that cannot be read (see ClipboardImage).
 				return null;
 			}
 		}

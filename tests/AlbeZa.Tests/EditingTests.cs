@@ -48,18 +48,14 @@ namespace AlbeZa.Tests {
 				Create(d, "btnCreateStage_Click");
 				Create(d, "btnCreateStep_Click");
 				CtrlAction step = d.Model.CurrentStage.Steps[0];
-				MouseEventArgs twice = new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0);
-				DesignerHarness.WithDialogs(() => d.Get<StepManager>("StepsCtrl").ControlAction_MouseDown(step, twice), f => {
-					f.Controls["txtName"].Text = "Login";
-					return DialogResult.Cancel;
-				});
-				Assert.Equal("Step_0", step.Name);
+				foreach (DialogResult answer in new[] { DialogResult.Cancel, DialogResult.OK }) {
+					DesignerHarness.WithDialogs(() => d.Get<StepManager>("StepsCtrl").ControlAction_MouseDown(step, new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0)), f => {
+						f.Controls["txtName"].Text = "Login";
+						return answer;
+					});
+					Assert.Equal(answer == DialogResult.OK ? "Login" : "Step_0", Items(d, "lbSteps")[0]);
+				}
 				Assert.True(d.Get<SplitContainer>("splitContainer1").Panel1Collapsed);
-				DesignerHarness.WithDialogs(() => d.Get<StepManager>("StepsCtrl").ControlAction_MouseDown(step, twice), f => {
-					f.Controls["txtName"].Text = "Login";
-					return DialogResult.OK;
-				});
-				Assert.Equal(new[] { "Login" }, Items(d, "lbSteps"));
 			}
 		}
 
@@ -144,6 +140,23 @@ namespace AlbeZa.Tests {
 				keyDown.Invoke(steps, new object[] { new KeyEventArgs(Keys.Control | Keys.V) });
 				Assert.Equal(new[] { "Step_0", "Step_0_1" }, d.Model.CurrentStage.Steps.Select(s => s.Name));
 				Assert.Equal(new[] { "Step_0", "Step_0_1" }, Items(d, "lbSteps"));
+			}
+		}
+
+		[Fact]
+		public void WorkingAreaIsAGrayCopyOfTheScreenOnlyWhileBuildImageIsChecked()
+		{
+			using (DesignerHarness d = new DesignerHarness()) {
+				Create(d, "btnCreateStage_Click");
+				Bitmap red = new Bitmap(40, 30);
+				using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
+				d.Call("ShowHintMirrorOnScreen", red);
+				Panel area = d.Get<Panel>("panelDrawing");
+				Assert.Equal(Color.FromArgb(76, 76, 76), ((Bitmap)area.BackgroundImage).GetPixel(5, 5));
+				Assert.Equal(new Size(40, 30), d.Get<PictureBox>("pToRecv").Size);
+				d.Get<ToolStripMenuItem>("buildWorkingSceneMode").Checked = false;
+				d.Click("buildWorkingSceneMode_Click");
+				Assert.Same(d.Model.CurrentStage.Screen, area.BackgroundImage);
 			}
 		}
 
