@@ -1,4 +1,6 @@
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -48,9 +50,17 @@ namespace AiMap.DorbeZo.UI.Designer {
 			OnClearingStageEditorArea?.Invoke();
 		}
 
+		/// <summary>
+		/// Puts the image on the clipboard as a bitmap and as a PNG stream (the form Mono's clipboard
+		/// can give back).
+		/// </summary>
 		public void CopyImageToClipBoard(Image image)
 		{
-			Clipboard.SetImage(image);
+			DataObject data = new DataObject(DataFormats.Bitmap, image);
+			MemoryStream png = new MemoryStream();
+			image.Save(png, ImageFormat.Png);
+			data.SetData("PNG", false, png);
+			Clipboard.SetDataObject(data, true);
 		}
 
 		/// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
@@ -155,7 +156,9 @@ namespace AiMap.DorbeZo.UI.Designer {
 		static Image ClipboardImage()
 		{
 			try {
-				return Clipboard.ContainsImage() ? Clipboard.GetImage() : null;
+				Image image = Clipboard.ContainsImage() ? Clipboard.GetImage() : null;
+				Stream png = image == null ? Clipboard.GetData("PNG") as Stream : null;
+				return png == null ? image : Image.FromStream(png);
 			}
 			catch (Exception) {
 				// Reading can fail: under Mono the X11 clipboard throws ExecutionEngineException or

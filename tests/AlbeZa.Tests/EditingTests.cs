@@ -150,7 +150,8 @@ namespace AlbeZa.Tests {
 				Create(d, "btnCreateStage_Click");
 				Bitmap red = new Bitmap(40, 30);
 				using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
-				d.Call("ShowHintMirrorOnScreen", red);
+				d.Get<StageManager>("StagesCtrl").CopyImageToClipBoard(red);
+				d.Call("p_KeyDown", d.Form, new KeyEventArgs(Keys.Control | Keys.V));
 				Panel area = d.Get<Panel>("panelDrawing");
 				Assert.Equal(Color.FromArgb(76, 76, 76), ((Bitmap)area.BackgroundImage).GetPixel(5, 5));
 				Assert.Equal(new Size(40, 30), d.Get<PictureBox>("pToRecv").Size);
