@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using AiMap.Designer.Entity;
@@ -137,14 +138,38 @@ namespace AlbeZa.Tests {
 			map.KeyboardController.KeyPauseInit((byte)Keys.Snapshot);
 			bool ruler = false;
 			Assert.True(map.KeyboardController.KeyPauseCheckIfContinue(ref ruler));
-			Run("xdotool", "key Print");
-			Run("xdotool", "key shift+Print");
+			Run("xdotool", "keydown Print sleep 0.05 keyup Print");
+			Run("xdotool", "keydown shift+Print sleep 0.05 keyup shift+Print");
 			Thread.Sleep(200);
 			Assert.False(map.KeyboardController.KeyPauseCheckIfContinue(ref ruler));
 			Assert.False(ruler);
 			Assert.False(map.KeyboardController.KeyPauseCheckIfContinue(ref ruler));
 			Assert.True(ruler);
 			Assert.True(map.KeyboardController.KeyPauseCheckIfContinue(ref ruler));
+		}
+
+		[Fact]
+		public void MappingKeyCapturesTheScreenIntoTheSelectedStageOnly()
+		{
+			using (DesignerHarness designer = new DesignerHarness()) {
+				designer.Click("mappingKeyMenuItem_Click");
+				string warning = null;
+				Action pressAndWait = () => {
+					Run("xdotool", "keydown Print sleep 0.05 keyup Print");
+					for (int i = 0; i < 20; i++) {
+						Application.DoEvents();
+						Thread.Sleep(50);
+					}
+				};
+				DesignerHarness.WithDialogs(pressAndWait, box => {
+					warning = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+					return DialogResult.OK;
+				});
+				Assert.Equal("Select a stage before capturing the screen.", warning);
+				designer.Call("CreateStage");
+				pressAndWait();
+				Assert.Equal(Screen.PrimaryScreen.Bounds.Size, designer.Model.CurrentStage.Screen.Size);
+			}
 		}
 
 		[Fact]
@@ -159,7 +184,7 @@ namespace AlbeZa.Tests {
 			run.Start();
 			Thread.Sleep(500);
 			Assert.Equal(1, finished);
-			Run("xdotool", "key Print");
+			Run("xdotool", "keydown Print sleep 0.05 keyup Print");
 			Assert.True(run.Join(2000));
 			Assert.Equal(2, finished);
 			map.StopExecutionPauser();
