@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using AiMap.Designer.Entity;
@@ -280,24 +279,6 @@ namespace DorbeZo.Tools.AlbeZa.Model {
 				File.WriteAllLines(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(ModelPath)), file), csv);
 			}
 			return true;
-		}
-
-		/// <summary>
-		/// The map file as SaveModel writes it: the XML, gzip-compressed for .ocv.
-		/// </summary>
-		internal byte[] ToMapFile(bool compressed)
-		{
-			using (MemoryStream file = new MemoryStream()) {
-				if (compressed) {
-					using (GZipStream zip = new GZipStream(file, CompressionMode.Compress, true)) {
-						ToXml().Save(zip);
-					}
-				}
-				else {
-					ToXml().Save(file);
-				}
-				return file.ToArray();
-			}
 		}
 
 		/// <summary>

@@ -122,16 +122,7 @@ namespace DorbeZo.Tools.AlbeZa.Model {
 			if (kind != "aimap" && kind != "ocv") {
 				throw new ArgumentException("Unknown map format: " + format);
 			}
-			using (Stream file = File.Create(path)) {
-				if (kind == "ocv") {
-					using (GZipStream zip = new GZipStream(file, CompressionMode.Compress)) {
-						ToXml().Save(zip);
-					}
-				}
-				else {
-					ToXml().Save(file);
-				}
-			}
+			File.WriteAllBytes(path, ToMapFile(kind == "ocv"));
 			ModelPath = path;
 			Name = Path.GetFileNameWithoutExtension(path);
 		}
@@ -154,6 +145,24 @@ namespace DorbeZo.Tools.AlbeZa.Model {
 			ModelPath = Path.GetFullPath(path);
 			Name = Path.GetFileNameWithoutExtension(path);
 			MustCompileCode = true;
+		}
+
+		/// <summary>
+		/// The map file as SaveModel writes it: the XML, gzip-compressed for .ocv.
+		/// </summary>
+		internal byte[] ToMapFile(bool compressed)
+		{
+			using (MemoryStream file = new MemoryStream()) {
+				if (compressed) {
+					using (GZipStream zip = new GZipStream(file, CompressionMode.Compress, true)) {
+						ToXml().Save(zip);
+					}
+				}
+				else {
+					ToXml().Save(file);
+				}
+				return file.ToArray();
+			}
 		}
 
 		XElement ToXml()
