@@ -168,7 +168,6 @@ namespace DorbeZo.Tools.AlbeZa.Model {
 		XElement ToXml()
 		{
 			return new XElement("AIMap",
-				new XAttribute("Name", Name ?? ""),
 				new XElement("RobotAuthor", RobotAuthor),
 				new XElement("GlobalSourceCode", GlobalSourceCode),
 				new XElement("ImageSimilarityFactor", ImageSimilarityFactor.ToString(CultureInfo.InvariantCulture)),
