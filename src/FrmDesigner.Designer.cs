@@ -323,7 +323,7 @@ namespace DorbeZo.Tools.AlbeZa.App
             this.btnCreateStep.Name = "btnCreateStep";
             this.btnCreateStep.Size = new System.Drawing.Size(66, 23);
             this.btnCreateStep.TabIndex = 0;
-            this.btnCreateStep.Text = "Remove";
+            this.btnCreateStep.Text = "Create";
             this.btnCreateStep.UseVisualStyleBackColor = true;
             this.btnCreateStep.Click += new System.EventHandler(this.btnCreateStep_Click);
             // 

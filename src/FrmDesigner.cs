@@ -1290,11 +1290,13 @@ namespace DorbeZo.Tools.AlbeZa.App {
 		private void newMapMenuItem_Click(object sender, EventArgs e)
 		{
 			ClearAll();
-			// A fresh model replaces the old one. The managers receive the new reference, but the
-			// step, finish and data-row event handlers from InitializeDesigner were attached only
-			// to the first model.
+			// A fresh model replaces the old one. The managers receive the new reference, and the
+			// step, finish and data-row event handlers of InitializeDesigner are attached to it.
 			MyModel = new AIModel();
 			MyModel.Name = defaultName;
+			MyModel.OnStepInitializing += MyModel_OnStepInitializing;
+			MyModel.OnStepFinished += MyModel_OnStepFinished;
+			MyModel.OnDataRowFinished += MyModel_OnDataRowFinished;
 			StepsCtrl.MyModel = MyModel;
 			StagesCtrl.MyModel = MyModel;
 			UpdateTitle();

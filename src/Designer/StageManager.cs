@@ -87,9 +87,8 @@ namespace AiMap.DorbeZo.UI.Designer {
 				stage.ScreenSize = new Size((int)root.Attribute("ScreenWidth"), (int)root.Attribute("ScreenHeight"));
 				root = root.Element("hierarchy");
 			}
-			else if (root?.Name == "hierarchy" && root.Element("node") != null) {
-				Rectangle bounds = new AndroidDomElement(root.Element("node")).Bounds;
-				stage.ScreenSize = new Size(bounds.Right, bounds.Bottom);
+			else if (DumpScreenSize(root) is Size size) {
+				stage.ScreenSize = size;
 			}
 			else {
 				return;
@@ -100,6 +99,19 @@ namespace AiMap.DorbeZo.UI.Designer {
 			domTree.ScaledScreenSize = stage.Screen == null ? Size.Empty : stage.Screen.Size;
 			domTree.LoadAndroidDom(stage.DomString, stage.ScreenSize);
 			splitContainer.Panel2Collapsed = false;
+		}
+
+		/// <summary>
+		/// The screen size of a plain uiautomator dump (&lt;hierarchy&gt;&lt;node ...&gt;): the right and
+		/// bottom of its root node's bounds; null for anything else.
+		/// </summary>
+		public static Size? DumpScreenSize(XElement root)
+		{
+			if (root?.Name != "hierarchy" || root.Element("node") == null) {
+				return null;
+			}
+			Rectangle bounds = new AndroidDomElement(root.Element("node")).Bounds;
+			return new Size(bounds.Right, bounds.Bottom);
 		}
 
 		/// <summary>

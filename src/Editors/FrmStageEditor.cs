@@ -1,6 +1,10 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Linq;
+using AiMap.DorbeZo.UI.Designer;
 using DorbeZo.CSharp.Windows.Forms;
 using DorbeZo.Tools.AlbeZa.App;
 using DorbeZo.Tools.AlbeZa.Model;
@@ -8,7 +12,8 @@ using DorbeZo.Tools.AlbeZa.Model;
 namespace DorbeZo.Tools.AlbeZa.Editors {
 	/// <summary>
 	/// Edits a stage's name, type, Android DOM and source code. OK applies the edits unless
-	/// another stage of the map already has the name; Cancel leaves the stage as it was.
+	/// another stage of the map already has the name or the DOM is not XML; a typed dump sets the
+	/// stage's screen size from its root node's bounds. Cancel leaves the stage as it was.
 	/// </summary>
 	public partial class FrmStageEditor : Form
 	{
@@ -42,12 +47,25 @@ namespace DorbeZo.Tools.AlbeZa.Editors {
 			if (DialogResult != DialogResult.OK) {
 				return;
 			}
+			IMessageBoxBase messages = (DesignerFormInstance as FrmDesigner)?.MessageBox ?? new MessageBoxBase();
 			if (CurrentMapModel.Stages.Any(s => s != StageToEdit && s.Name == txtName.Text)) {
-				IMessageBoxBase messages = (DesignerFormInstance as FrmDesigner)?.MessageBox ?? new MessageBoxBase();
 				messages.Show($"The map already has a stage named \"{txtName.Text}\". Please, choose another name.",
 					"Stage name", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				e.Cancel = true;
 				return;
+			}
+			XElement dom = null;
+			try {
+				dom = txtDom.Text.Length > 0 ? XElement.Parse(txtDom.Text) : null;
+			}
+			catch (XmlException ex) {
+				messages.Show("The DOM is not an Android uiautomator dump the designer can read: " + ex.Message,
+					"Stage DOM", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				e.Cancel = true;
+				return;
+			}
+			if (txtDom.Text != (StageToEdit.DomString ?? "") && StageManager.DumpScreenSize(dom) is Size size) {
+				StageToEdit.ScreenSize = size;
 			}
 			StageToEdit.Name = txtName.Text;
 			StageToEdit.Type = (StageType)cbType.SelectedItem;

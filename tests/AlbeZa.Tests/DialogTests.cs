@@ -1,8 +1,10 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using AiMap.Designer.Entity;
+using AiMap.DorbeZo.UI.AndroidDom;
 using DorbeZo.Tools.AlbeZa.App;
 using DorbeZo.Tools.AlbeZa.Editors;
 using DorbeZo.Tools.AlbeZa.Model;
@@ -48,26 +50,63 @@ namespace AlbeZa.Tests {
 			}
 		}
 
+		/// <summary>
+		/// Edits the dialog the handler opens and answers OK; true when the dialog is still open a
+		/// moment later (it is then cancelled).
+		/// </summary>
+		static bool StaysOpenOnOk(DesignerHarness designer, string handler, Action<Form> edit)
+		{
+			bool stayedOpen = false;
+			DesignerHarness.WithDialogs(() => designer.Click(handler), d => {
+				edit(d);
+				Timer later = new Timer() { Interval = 300 };
+				later.Tick += (s, e) => {
+					later.Dispose();
+					stayedOpen = d.Visible;
+					d.DialogResult = DialogResult.Cancel;
+				};
+				later.Start();
+				return DialogResult.OK;
+			});
+			return stayedOpen;
+		}
+
 		[Fact]
 		public void StageEditorRefusesTheNameOfAnotherStage()
 		{
 			using (DesignerHarness designer = new DesignerHarness()) {
 				CreateStages(designer, 1);
-				bool stayedOpen = false;
-				DesignerHarness.WithDialogs(() => designer.Click("btnCreateStage_Click"), d => {
-					Find<TextBox>(d, "txtName").Text = "Stage_0";
-					Timer later = new Timer() { Interval = 300 };
-					later.Tick += (s, e) => {
-						later.Dispose();
-						stayedOpen = d.Visible;
-						d.DialogResult = DialogResult.Cancel;
-					};
-					later.Start();
-					return DialogResult.OK;
-				});
-				Assert.True(stayedOpen);
+				Assert.True(StaysOpenOnOk(designer, "btnCreateStage_Click", d => Find<TextBox>(d, "txtName").Text = "Stage_0"));
 				Assert.Equal(new[] { "Stage_0", "Stage_1" }, designer.Model.Stages.Select(s => s.Name));
 				Assert.Contains("already has a stage named \"Stage_0\"", designer.Messages.Texts.Single());
+			}
+		}
+
+		[Fact]
+		public void StageEditorRefusesADomThatIsNotXml()
+		{
+			using (DesignerHarness designer = new DesignerHarness()) {
+				CreateStages(designer, 1);
+				Assert.True(StaysOpenOnOk(designer, "lbStages_DoubleClick", d => Find<TextBox>(d, "txtDom").Text = "<hierarchy><node"));
+				Assert.Null(designer.Model.Stages[0].DomString);
+				Assert.Contains("not an Android uiautomator dump", designer.Messages.Texts.Single());
+			}
+		}
+
+		[Fact]
+		public void DumpTypedIntoTheStageEditorGivesTapStepsOnTheStageImage()
+		{
+			using (DesignerHarness designer = new DesignerHarness()) {
+				DesignerHarness.WithDialogs(() => designer.Click("btnCreateStage_Click"), d => {
+					Find<ComboBox>(d, "cbType").SelectedItem = StageType.ANDROID;
+					Find<TextBox>(d, "txtDom").Text = "<hierarchy><node bounds=\"[0,0][720,1280]\"><node text=\"Go\" bounds=\"[72,128][360,640]\" /></node></hierarchy>";
+					return DialogResult.OK;
+				});
+				Assert.Equal(new Size(720, 1280), designer.Model.CurrentStage.ScreenSize);
+				TreeView tree = designer.Get<TreeView>("tvAndroidDomWinTree");
+				tree.SelectedNode = tree.Nodes[0].Nodes[0];
+				DesignerHarness.WithDialogs(() => designer.Get<AndroidDomWinTree>("DomTree").ActionsMenu.Items["Tap"].PerformClick(), d => DialogResult.OK);
+				Assert.Equal(new Rectangle(50, 60, 200, 240), designer.Model.CurrentStage.Steps.Single().Bounds);
 			}
 		}
 

@@ -43,6 +43,17 @@ namespace AlbeZa.Tests {
 		}
 
 		[Fact]
+		public void ARunOfANewMapShowsTheStepBeingExecuted()
+		{
+			using (DesignerHarness designer = new DesignerHarness()) {
+				designer.Click("newMapMenuItem_Click");
+				AddStage(designer.Model, StageType.CANVAS, null, new Rectangle(10, 10, 40, 20));
+				designer.Model.ExecuteAll(false);
+				Assert.Equal("Stage_0: Executing Step_0", designer.Get<ToolStripItem>("executionProcess").Text);
+			}
+		}
+
+		[Fact]
 		public void RunStopsNamingStageAndStepWhenTheScreenUnderTheStepChanged()
 		{
 			using (DesignerHarness designer = new DesignerHarness()) {
