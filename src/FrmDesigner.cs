@@ -1177,7 +1177,6 @@ namespace DorbeZo.Tools.AlbeZa.App {
 				}
 			}
 			catch (Exception ex) {
-				MyModel.StopExecutionPauser();
 				this.Invoke(new MethodInvoker(() => {
 					this.WindowState = FormWindowState.Maximized;
 					System.Windows.Forms.MessageBox.Show(this, ex.Message, "Intelligent Map", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -1185,6 +1184,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 			}
 			finally {
 				PayThisMachineRunning();
+				MyModel.StopExecutionPauser();
 				this.Invoke(new MethodInvoker(HideStatusCaptions));
 			}
 		}

@@ -22,23 +22,27 @@ namespace DorbeZo.Tools.AlbeZa.Model {
 		}
 
 		/// <summary>
-		/// A Lua script: MouseClick, Tap and SendKeys print what they do, a function per stage
-		/// calls one of them per step, and the stage functions are called in order at the end.
+		/// A Lua script: MouseClick, Tap and SendKeys print what they do where the host has none, a
+		/// function per stage does each step as a run does (Tap on an ANDROID stage, MouseClick on a
+		/// CANVAS stage, at the action point, then SendKeys for a step that types), and the stage
+		/// functions are called in order at the end.
 		/// </summary>
 		public void ExportModelAsLua(string file)
 		{
 			StringBuilder lua = new StringBuilder();
 			lua.AppendLine("-- Map " + Literal(Name, true) + " exported by the intelligent map designer.");
-			lua.AppendLine("function MouseClick(x, y) print(\"MouseClick\", x, y) end");
-			lua.AppendLine("function Tap(x, y) print(\"Tap\", x, y) end");
-			lua.AppendLine("function SendKeys(value) print(\"SendKeys\", value) end");
+			lua.AppendLine("MouseClick = MouseClick or function(x, y) print(\"MouseClick\", x, y) end");
+			lua.AppendLine("Tap = Tap or function(x, y) print(\"Tap\", x, y) end");
+			lua.AppendLine("SendKeys = SendKeys or function(value) print(\"SendKeys\", value) end");
 			for (int i = 0; i < Stages.Count; i++) {
 				lua.AppendLine().AppendLine("-- " + StageText(Stages[i], true));
 				lua.AppendLine("function " + StageMethod(i) + "()");
 				foreach (CtrlAction step in Stages[i].Steps) {
 					lua.AppendLine("\t-- " + StepText(step, true));
-					lua.AppendLine("\t" + (step.ActionName == "SendKeys" ? "SendKeys(" + Literal(step.Value, true) + ")" :
-						(step.ActionName == "Tap" ? "Tap" : "MouseClick") + "(" + step.ActionPoint.X + ", " + step.ActionPoint.Y + ")"));
+					lua.AppendLine("\t" + (Stages[i].Type == StageType.ANDROID ? "Tap" : "MouseClick") + "(" + step.ActionPoint.X + ", " + step.ActionPoint.Y + ")");
+					if (step.ActionName == "SendKeys" || step.ComplementaryDomActionName == "SendKeys") {
+						lua.AppendLine("\tSendKeys(" + Literal(step.Value, true) + ")");
+					}
 				}
 				lua.AppendLine("end");
 			}

@@ -28,6 +28,9 @@ namespace DorbeZo.Tools.AlbeZa.Model {
 			User32.SetCursorPos(step.ActionPoint.X, step.ActionPoint.Y);
 			User32.mouse_event(User32.MOUSEEVENTF_LEFTDOWN, 0, 0, 0, UIntPtr.Zero);
 			User32.mouse_event(User32.MOUSEEVENTF_LEFTUP, 0, 0, 0, UIntPtr.Zero);
+			// The target takes a moment to give its control the focus: keys typed or a click made at
+			// once would reach the control clicked before.
+			Thread.Sleep(150);
 			if (step.ActionName == "SendKeys") {
 				Type(step.Value);
 			}

@@ -56,11 +56,15 @@ namespace AlbeZa.Tests {
 		static string Ref => "\"-r:" + typeof(AIModel).Assembly.Location + "\" -r:System.Windows.Forms -r:System.Drawing";
 
 		[Fact]
-		public void LuaScriptCallsEachStepAtItsPointInMapOrder()
+		public void LuaScriptClicksOrTapsEachStepThenTypesAsARunDoesWithTheHostsFunctions()
 		{
+			map.Stages[1].Steps[1].ComplementaryDomActionName = "SendKeys";
+			map.Stages[1].Steps[1].Value = "ok";
 			map.ExportModelAsLua(File("m.lua"));
 			Run("luac5.4", "-p " + File("m.lua"));
-			Assert.Equal("MouseClick\t55\t30\nSendKeys\ta,\"b\"\nTap\t245\t30\nMouseClick\t345\t30\n", Run("lua5.4", File("m.lua")));
+			Assert.Equal("MouseClick\t55\t30\nMouseClick\t145\t30\nSendKeys\ta,\"b\"\nTap\t245\t30\nTap\t345\t30\nSendKeys\tok\n", Run("lua5.4", File("m.lua")));
+			string host = "function MouseClick(x, y) io.write('M', x, ',', y, ' ') end function Tap(x, y) io.write('T', x, ',', y, ' ') end function SendKeys(v) io.write('K', v, ' ') end";
+			Assert.Equal("M55,30 M145,30 Ka,\"b\" T245,30 T345,30 Kok ", Run("lua5.4", "-e \"" + host + "\" " + File("m.lua")));
 			Assert.Contains("-- Step \"User, name\": SendKeys at (145, 30), locator id \"user\", value \"a,\\\"b\\\"\"", System.IO.File.ReadAllText(File("m.lua")));
 		}
 

@@ -54,6 +54,28 @@ namespace AlbeZa.Tests {
 		}
 
 		[Fact]
+		public void AReplicationThatEndsWellLeavesThePauseKeyUnarmed()
+		{
+			using (DesignerHarness designer = new DesignerHarness()) {
+				string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "albeza-runs-" + Guid.NewGuid().ToString("N"))).FullName;
+				File.WriteAllLines(Path.Combine(folder, "map.csv"), new[] { "Step_0", "one" });
+				designer.Model.ModelPath = Path.Combine(folder, "map.aimap");
+				AddStage(designer.Model, StageType.CANVAS, null, new Rectangle(10, 10, 40, 20));
+				DesignerHarness.WithDialogs(() => {
+					designer.Click("replicateToolStripMenuItem_Click");
+					while (designer.Get<Thread>("tRobotRemoteControlBackgroundService").IsAlive) {
+						Application.DoEvents();
+						Thread.Sleep(10);
+					}
+				}, box => DialogResult.OK);
+				Assert.Equal("one", designer.Model.Stages[0].Steps[0].Value);
+				Run("xdotool", "keydown Print sleep 0.05 keyup Print");
+				Thread.Sleep(200);
+				Assert.False(designer.Model.PauseExecution);
+			}
+		}
+
+		[Fact]
 		public void RunStopsNamingStageAndStepWhenTheScreenUnderTheStepChanged()
 		{
 			using (DesignerHarness designer = new DesignerHarness()) {
