@@ -273,6 +273,8 @@ namespace DorbeZo.Tools.AlbeZa.App {
 		private void UtilControl_DragOver(object sender, DragEventArgs e)
 		{
 			Control ctrl = e.Data.GetData(e.Data.GetFormats()[0]) as Control;
+			// A file or text dragged in from another program is no control and moves nothing.
+			if (ctrl == null) return;
 			// Each DragOver moves the control by the mouse delta since the previous event.
 			// LastDragPoint must then be refreshed, or the offset would build up on every event.
 			ctrl.Left -= LastDragPoint.X - e.X;
@@ -417,7 +419,9 @@ namespace DorbeZo.Tools.AlbeZa.App {
 			if (MyModel.CurrentStage.Steps[e.Index].EvidenceTitle?.Length>0)
 			{
 				e.DrawBackground();
-				e.Graphics.DrawString(MyModel.CurrentStage.Steps[e.Index].Name, new Font(btnCreateStage.Font.Name, btnCreateStage.Font.Size, FontStyle.Underline), Brushes.Goldenrod, e.Bounds);
+				using (Font underline = new Font(btnCreateStage.Font.Name, btnCreateStage.Font.Size, FontStyle.Underline)) {
+					e.Graphics.DrawString(MyModel.CurrentStage.Steps[e.Index].Name, underline, Brushes.Goldenrod, e.Bounds);
+				}
 				e.DrawFocusRectangle();
 			} else
 			{
@@ -436,7 +440,9 @@ namespace DorbeZo.Tools.AlbeZa.App {
 			int countSteps = MyModel.Stages[e.Index].Steps.Count(s => s.EvidenceTitle?.Length > 0);
 			if (countSteps>0) {
 				e.DrawBackground();
-				e.Graphics.DrawString(MyModel.Stages[e.Index].Name, new Font(btnCreateStage.Font.Name, btnCreateStage.Font.Size, FontStyle.Underline), Brushes.Goldenrod, e.Bounds);
+				using (Font underline = new Font(btnCreateStage.Font.Name, btnCreateStage.Font.Size, FontStyle.Underline)) {
+					e.Graphics.DrawString(MyModel.Stages[e.Index].Name, underline, Brushes.Goldenrod, e.Bounds);
+				}
 				e.DrawFocusRectangle();
 			} else
 			{
@@ -797,7 +803,8 @@ namespace DorbeZo.Tools.AlbeZa.App {
 			}
 
 			// The stage keeps its own copy of the bitmap, because the captured buffer is disposed
-			// just after.
+			// just after. The copy it replaces is released.
+			MyStage.Screen?.Dispose();
 			MyStage.Screen = new Bitmap(buffer);
 			DomTree.ScaledScreenSize = buffer.Size;
 
@@ -867,6 +874,8 @@ namespace DorbeZo.Tools.AlbeZa.App {
 				btnStageUp_Click(sender, null);
 				// btnStageUp_Click re-attaches the handler and clears isLoadingMap on return. Both
 				// are set again here and restored once more at the end.
+				isLoadingMap = true;
+				lbStages.SelectedIndexChanged -= lbStagesSelectedIndexChanged;
 				lbStages.SelectedIndex = i + 1;
 
 				lbStages.SelectedIndexChanged += lbStagesSelectedIndexChanged;
@@ -1202,8 +1211,11 @@ namespace DorbeZo.Tools.AlbeZa.App {
 					sb.AppendLine(error.Message);
 				}
 				// A new TopMost form is used as the owner so the message appears above the
-				// minimised designer. The call comes from the worker thread.
-				System.Windows.Forms.MessageBox.Show(new Form() { TopMost = true }, sb.ToString(), "Execution errors", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+				// minimised designer. The call comes from the worker thread, which disposes the
+				// owner once the message is closed.
+				using (Form owner = new Form() { TopMost = true }) {
+					System.Windows.Forms.MessageBox.Show(owner, sb.ToString(), "Execution errors", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+				}
 			}
 		}
 
@@ -1263,12 +1275,13 @@ namespace DorbeZo.Tools.AlbeZa.App {
 		{
 			if (robotScreenMirrorMenuItem.Checked) {
 				tTimerRefreshRobotScreenMirror.Stop();
+				tTimerRefreshRobotScreenMirror.Tick -= TimerRefreshRobotScreenMirror_Tick;
 			}
 			else {
 				MyModel.KeyboardController.KeyPauseInit(mAp_Key);
 				tTimerRefreshRobotScreenMirror.Interval = 50;
-				// Tick is attached each time the mirror is switched on and never detached. After n
-				// activations, each tick runs the handler n times.
+				// Tick is attached each time the mirror is switched on and detached when it is
+				// switched off, so each tick runs the handler once.
 				tTimerRefreshRobotScreenMirror.Tick += TimerRefreshRobotScreenMirror_Tick;
 				tTimerRefreshRobotScreenMirror.Start();
 			}

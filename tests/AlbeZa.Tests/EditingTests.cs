@@ -40,6 +40,28 @@ namespace AlbeZa.Tests {
 			}
 		}
 
+		static void Drag(DesignerHarness d, IDataObject data, int x, int y, int toX, int toY)
+		{
+			d.Call("UtilControl_DragEnter", d.Form, new DragEventArgs(data, 0, x, y, DragDropEffects.All, DragDropEffects.None));
+			d.Call("UtilControl_DragOver", d.Form, new DragEventArgs(data, 0, toX, toY, DragDropEffects.All, DragDropEffects.None));
+		}
+
+		[Fact]
+		public void DraggedStepMovesWithItsMarkerAndTextFromAnotherProgramMovesNothing()
+		{
+			using (DesignerHarness d = new DesignerHarness()) {
+				Create(d, "btnCreateStage_Click");
+				Create(d, "btnCreateStep_Click");
+				CtrlAction step = d.Model.CurrentStage.Steps[0];
+				Point at = step.Location, markerAt = step.OffSetControl.Location;
+				Drag(d, new DataObject(step), 10, 20, 15, 30);
+				Assert.Equal(new Point(at.X + 5, at.Y + 10), step.Location);
+				Assert.Equal(new Point(markerAt.X + 5, markerAt.Y + 10), step.OffSetControl.Location);
+				Drag(d, new DataObject(DataFormats.Text, "dragged text"), 15, 30, 40, 60);
+				Assert.Equal(new Point(at.X + 5, at.Y + 10), step.Location);
+			}
+		}
+
 		[Fact]
 		public void DoubleClickOnAStepTurnsFullScreenOnAndOnlyOkRenamesIt()
 		{
