@@ -612,7 +612,10 @@ namespace DorbeZo.Tools.AlbeZa.App {
 			}
 
 			SaveModel();
-			MessageBox.Show("Map was succesfully saved.", "Intelligent Map", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			// A cancelled file dialog writes no map file, so success is not reported.
+			if (File.Exists(MyModel.ModelPath)) {
+				MessageBox.Show("Map was succesfully saved.", "Intelligent Map", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			}
 		}
 
 		private bool IsValidModel()

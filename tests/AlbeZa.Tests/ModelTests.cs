@@ -96,6 +96,8 @@ namespace AlbeZa.Tests {
 			string path = TempFile(".aimap");
 			using (DesignerHarness designer = new DesignerHarness()) {
 				designer.Model.RobotAuthor = "Ana";
+				DesignerHarness.WithDialogs(() => designer.Click("btnSaveAs_Click"), d => DialogResult.Cancel);
+				Assert.Empty(designer.Messages.Texts);
 				designer.Model.ModelPath = path;
 				designer.Click("btnSaveAs_Click");
 				Assert.Equal("Map was succesfully saved.", designer.Messages.Texts.Single());
