@@ -135,17 +135,9 @@ namespace DorbeZo.Tools.AlbeZa.App {
 			LoadMapsDirectoriesFromApplicationFile();
 			pToRecv.AllowDrop = true;
 			MyModel.Name = defaultName;
-			AIModel.StepInitializingEventHandler handlerInit = null;
-			handlerInit = new AIModel.StepInitializingEventHandler(MyModel_OnStepInitializing);
-			MyModel.OnStepInitializing += handlerInit;
-
-			AIModel.StepFinishedEventHandler handlerFinished = null;
-			handlerFinished = new AIModel.StepFinishedEventHandler(MyModel_OnStepFinished);
-			MyModel.OnStepFinished += handlerFinished;
-
-			AIModel.DataRowFinishedEventHandler handlerDataRowFinished = null;
-			handlerDataRowFinished = new AIModel.DataRowFinishedEventHandler(MyModel_OnDataRowFinished);
-			MyModel.OnDataRowFinished += handlerDataRowFinished;
+			MyModel.OnStepInitializing += MyModel_OnStepInitializing;
+			MyModel.OnStepFinished += MyModel_OnStepFinished;
+			MyModel.OnDataRowFinished += MyModel_OnDataRowFinished;
 
 			UpdateTitle();
 
@@ -186,11 +178,10 @@ namespace DorbeZo.Tools.AlbeZa.App {
 			StatusTextUpdater s = new StatusTextUpdater();
 			s.owner = this;
 			s.message = message;
-			MethodInvoker m = new MethodInvoker(s.ShowErrorStatus);
 
 			// Invoke is synchronous. The calling execution thread waits until the status caption
 			// is updated, which keeps log messages in step order.
-			this.Invoke(m);
+			this.Invoke(new MethodInvoker(s.ShowErrorStatus));
 		}
 
 		private void MyModel_OnDataRowFinished(int currentRow, int totalRows)
@@ -199,9 +190,8 @@ namespace DorbeZo.Tools.AlbeZa.App {
 			s.owner = this;
 			s.currentRow = currentRow;
 			s.totalRows = totalRows;
-			MethodInvoker m = new MethodInvoker(s.UpdateProgressStatus);
 
-			this.Invoke(m);
+			this.Invoke(new MethodInvoker(s.UpdateProgressStatus));
 		}
 
 		public void runBackgroundService() {
@@ -234,7 +224,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 			action.Size = bounds.Size;
 			// The name suffix is the step count at creation time, so it can repeat after steps are
 			// removed.
-			action.Name = $"{selectedElement.AlbeZaDomActionName}-{lbSteps.Items.Count.ToString()}";
+			action.Name = $"{selectedElement.AlbeZaDomActionName}-{lbSteps.Items.Count}";
 			action.ActionName = "Tap";
 			action.ComplementaryDomActionName = selectedElement.AlbeZaDomActionName;
 			action.SeLocatorString = selectedElement.AlbeZaPythonCriteria;
@@ -471,11 +461,11 @@ namespace DorbeZo.Tools.AlbeZa.App {
 		{
 			if (MyStage != null)
 			{
-				DorbeZo.Tools.AlbeZa.Editors.FrmStageEditor formstageProperties = new DorbeZo.Tools.AlbeZa.Editors.FrmStageEditor();
+				FrmStageEditor formstageProperties = new FrmStageEditor();
 
-				// A copy of the source code is taken before the dialog so any edit made in it can
-				// be detected afterwards and trigger a recompile.
-				string oldSourceCodeChallenge = MyStage.SourceCode?.Clone().ToString();
+				// The source code is kept before the dialog so any edit made in it can be detected
+				// afterwards and trigger a recompile.
+				string oldSourceCodeChallenge = MyStage.SourceCode;
 
 				formstageProperties.CurrentMapModel = MyModel;
 				formstageProperties.StageToEdit = MyStage;
@@ -516,7 +506,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 		private void UpdateEditArea()
 		{
 			if (MyStage != null && MyStage.Screen != null) {
-				AiMap.DorbeZo.UI.Designer.Utils.SetupGraySacaleWorkingArea(buildWorkingSceneMode.Checked,MyModel.CurrentStage, panelDrawing, pToRecv);
+				Utils.SetupGraySacaleWorkingArea(buildWorkingSceneMode.Checked,MyModel.CurrentStage, panelDrawing, pToRecv);
 			}
 			else {
 				Image buffer = new Bitmap(500, 600);
@@ -674,7 +664,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 			this.WindowState = FormWindowState.Minimized;
 			try {
 				Thread.Sleep(1000);
-				AiMap.DorbeZo.UI.Designer.Utils.ShowAndroidRemoteControl(MyModel);
+				Utils.ShowAndroidRemoteControl(MyModel);
 				MyModel.InitiateExecutionPauser();
 				MyModel.ExecuteAll(true);
 				Thread.Sleep(1000);
@@ -789,7 +779,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 
 		void SetScreeMirrorStepperImage(bool withChallengeCanvasDrawer, bool showRuler)
 		{
-			Image buffer = AiMap.DorbeZo.UI.Designer.Utils.GetBufferImage(withChallengeCanvasDrawer, showRuler, MyModel);
+			Image buffer = Utils.GetBufferImage(withChallengeCanvasDrawer, showRuler, MyModel);
 
 			if (buffer != null) {
 				ShowHintMirrorOnScreen(buffer);
@@ -812,7 +802,6 @@ namespace DorbeZo.Tools.AlbeZa.App {
 			DomTree.ScaledScreenSize = buffer.Size;
 
 			buffer.Dispose();
-			buffer = null;
 
 			UpdateEditArea();
 		}
@@ -963,7 +952,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 				this.Invoke(d, new[] { message });
 			}
 			else {
-				WindowController.ShowWindow(this.Handle, 3);
+				WindowController.ShowWindow(this.Handle, WindowController.SW_MAXIMIZE);
 				MessageBox.Show(message.ToString(), "Intelligent Map", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 			}
 		}
@@ -1005,7 +994,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 				return;
 			}
 
-			DorbeZo.Tools.AlbeZa.Editors.FrmRunSelection s = new FrmRunSelection(MyModel);
+			FrmRunSelection s = new FrmRunSelection(MyModel);
 			if (s.ShowDialog() == DialogResult.OK) {
 				FormWindowState oldState = this.WindowState;
 				try {
@@ -1032,7 +1021,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 
 		private void myMenu_opcoesDeExecucao_Click(object sender, EventArgs e)
 		{
-			DorbeZo.Tools.AlbeZa.Editors.FrmMapOptions f = new FrmMapOptions();
+			FrmMapOptions f = new FrmMapOptions();
 			f.MapModel = MyModel;
 			// The similarity factor is stored as a fraction but edited as a whole percentage. For
 			// example, 0.85 is shown as 85 and read back as 0.85.
@@ -1057,7 +1046,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 			f.RobotAuthor = MyModel.RobotAuthor;
 			f.ShowDialog();
 			MyModel.RobotAuthor = f.RobotAuthor;
-			MyModel.ImageSimilarityFactor = ((float)f.SimilarityFactor / 100f);
+			MyModel.ImageSimilarityFactor = f.SimilarityFactor / 100f;
 			MyModel.NumRetryStep = f.NumRetry;
 			MyModel.LogFolderPath = f.LogFolderPath;
 			MyModel.CsvFilePath = f.CsvPath;
@@ -1180,9 +1169,8 @@ namespace DorbeZo.Tools.AlbeZa.App {
 
 		private void RunWithCsvFile()
 		{
-			List<Exception> errors = new List<Exception>();
 			try {
-				errors = MyModel.ExecuteWithCsvFile();
+				List<Exception> errors = MyModel.ExecuteWithCsvFile();
 				ShowExecutionErrors(errors);
 				if (errors.Count == 0) {
 					this.Invoke(new MethodInvoker(ShowExecutionFinished));
@@ -1348,7 +1336,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 				return;
 			}
 
-			DorbeZo.Tools.AlbeZa.Editors.FrmArchitectureGenerator f = new DorbeZo.Tools.AlbeZa.Editors.FrmArchitectureGenerator();
+			FrmArchitectureGenerator f = new FrmArchitectureGenerator();
 			f.Model = MyModel;
 			f.ShowDialog();
 		}
@@ -1423,7 +1411,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 			try {
 				DialogResult s = System.Windows.Forms.MessageBox.Show("Do you like to load OCR datasets from DB?", "Exportar OCR", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
-				if (MyModel.GenerateCSVFile(s == System.Windows.Forms.DialogResult.Yes)) {
+				if (MyModel.GenerateCSVFile(s == DialogResult.Yes)) {
 					System.Windows.Forms.MessageBox.Show("OCR CSV files were successfully exported!.", "Intelligent Map", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 				else {
@@ -1443,7 +1431,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 		private void howDevice_Click(object sender, EventArgs e)
 		{
 			DeviceManager.WindowDevices();
-			AiMap.DorbeZo.UI.Designer.Utils.ManageWebRemoteControl("RemoteDevices");
+			Utils.ManageWebRemoteControl("RemoteDevices");
 		}
 
 		private void copyDomMenuItem_Click(object sender, EventArgs e)
@@ -1496,7 +1484,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 				DeviceManager.WindowLogin(entity, "DESIGNER_TO_ANDROID_INVOCATION", MyModel.Name);
 			}
 
-			AiMap.DorbeZo.UI.Designer.Utils.ManageWebRemoteControl("RemoteWrapper");
+			Utils.ManageWebRemoteControl("RemoteWrapper");
 		}
 
 		private void DownloadTestCaseSocketServices(object sender, EventArgs e)
@@ -1507,7 +1495,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 		private void exportMapToSocketServerAndShowLib_Click(object sender, EventArgs e)
 		{
 			DeviceManager.WindowLogin(MyModel.ModelPath, "DESIGNER_TO_WEB_INVOCATION_RUN_RIGTH_NOW", MyModel.Name);
-			AiMap.DorbeZo.UI.Designer.Utils.ManageWebRemoteControl("RemoteWeb");
+			Utils.ManageWebRemoteControl("RemoteWeb");
 		}
 
 		private bool IsMapEmpty()
@@ -1522,7 +1510,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 
 		private void menuGlobalsStepSourceCode_Click(object sender, EventArgs e)
 		{
-			DorbeZo.Tools.AlbeZa.Editors.FrmGlobalSourceCode f = new DorbeZo.Tools.AlbeZa.Editors.FrmGlobalSourceCode();
+			FrmGlobalSourceCode f = new FrmGlobalSourceCode();
 			f.CurrentMapModel = MyModel;
 			f.ShowDialog();
 		}
@@ -1543,8 +1531,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 				}
 			}
 
-			String assemblyDirectory = Assembly.GetExecutingAssembly().Location;
-			assemblyDirectory = Path.GetDirectoryName(assemblyDirectory);
+			String assemblyDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			string mruDirectoriesPath = Path.Combine(assemblyDirectory, "mru.ini");
 			if (!File.Exists(mruDirectoriesPath)) {
 				return;
@@ -1554,7 +1541,6 @@ namespace DorbeZo.Tools.AlbeZa.App {
 			foreach (String path in lines) {
 				if (Directory.Exists(path)) {
 					String pathShortName = new DirectoryInfo(path).Name;
-					ToolStripMenuItem item = null;
 					// Equal folder names get suffixes that accumulate, compared
 					// case-insensitively. For example, a second "Maps" becomes "Maps+1", and if
 					// "Maps+1" is also taken the next try is "Maps+1+2".
@@ -1566,7 +1552,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 						}
 						while (IsMenuAlreadyExist(pathShortName));
 					}
-					item = new ToolStripMenuItem(pathShortName);
+					ToolStripMenuItem item = new ToolStripMenuItem(pathShortName);
 					item.Tag = "autoLoadStage";
 					item.ToolTipText = path;
 					item.DropDownOpening += RefreshStages_DropDown;
@@ -1670,7 +1656,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 		/// <param name="e"></param>
 		private void SelectDirectoriesOfWorkMenuItem_Click(object sender, EventArgs e)
 		{
-			DorbeZo.Tools.AlbeZa.Editors.FrmDirectoriesOfWork f = new FrmDirectoriesOfWork();
+			FrmDirectoriesOfWork f = new FrmDirectoriesOfWork();
 			DialogResult dr = f.ShowDialog();
 			if (dr == DialogResult.OK) {
 				LoadMapsDirectoriesFromApplicationFile();
