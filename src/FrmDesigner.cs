@@ -50,7 +50,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 		/// <summary>
 		/// Key that triggers the mapping snapshot.
 		/// </summary>
-		byte mAp_Key = (byte)Keys.Snapshot; // 44 = Default: Key to enable mapping procedure
+		byte mappingKey = (byte)Keys.Snapshot; // 44 = Default: Key to enable mapping procedure
 
 		/// <summary>
 		/// DOM Tree object.
@@ -69,7 +69,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 
 		int HashCode = 0;
 
-		Thread tRobotRemoteControlBackgroundService = null;
+		Thread tReplicationThread = null;
 
 		public IAndroidDevice DeviceManager { get; set; }
 
@@ -181,7 +181,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 
 			// Invoke is synchronous. The calling execution thread waits until the status caption
 			// is updated, which keeps log messages in step order.
-			this.Invoke(new MethodInvoker(s.ShowErrorStatus));
+			this.Invoke(new MethodInvoker(s.ShowStatusMessage));
 		}
 
 		private void MyModel_OnDataRowFinished(int currentRow, int totalRows)
@@ -465,7 +465,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 
 				// The source code is kept before the dialog so any edit made in it can be detected
 				// afterwards and trigger a recompile.
-				string oldSourceCodeChallenge = MyStage.SourceCode;
+				string oldSourceCode = MyStage.SourceCode;
 
 				formstageProperties.CurrentMapModel = MyModel;
 				formstageProperties.StageToEdit = MyStage;
@@ -475,7 +475,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 					StepsCtrl.AddAction(s);
 				}
 
-				if (oldSourceCodeChallenge != MyStage.SourceCode) {
+				if (oldSourceCode != MyStage.SourceCode) {
 					MyModel.MustCompileCode = true;
 				}
 
@@ -1037,7 +1037,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 			f.SeleniumSafeBrowsingEnabled = MyModel.SeleniumSafeBrowsingEnabled;
 			f.LogFolderPath = MyModel.LogFolderPath;
 			f.CsvPath = MyModel.CsvFilePath;
-			f.Key4Snapshot = mAp_Key;
+			f.Key4Snapshot = mappingKey;
 			f.MapDataFilterStatement = MyModel.MapDataSqlFilterStatement;
 			f.MapDataExcelLoadInstructions = MyModel.MapDataExcelLoadInstructions;
 			f.AppiumCapabilities = MyModel.AppiumCapabilities;
@@ -1063,10 +1063,10 @@ namespace DorbeZo.Tools.AlbeZa.App {
 			MyModel.MapDataSqlFilterStatement = f.MapDataFilterStatement;
 			MyModel.MapDataExcelLoadInstructions = f.MapDataExcelLoadInstructions;
 			MyModel.AppiumCapabilities = f.AppiumCapabilities;
-			mAp_Key = f.Key4Snapshot;
+			mappingKey = f.Key4Snapshot;
 			// The pause key is re-armed with the snapshot key that may have changed. The null
 			// check skips this when no keyboard controller exists.
-			MyModel.KeyboardController?.KeyPauseInit(mAp_Key);
+			MyModel.KeyboardController?.KeyPauseInit(mappingKey);
 		}
 
 		void SetAllOffsetTo00Click(object sender, EventArgs e)
@@ -1134,15 +1134,15 @@ namespace DorbeZo.Tools.AlbeZa.App {
 					// Any earlier replication thread is aborted and its execution pauser stopped
 					// before a new one is started. The field therefore only ever tracks the latest
 					// run.
-					StopTAsyncRefreshScreenMirrorUI();
+					StopReplication();
 					// The CSV run goes on a background thread so the UI thread stays free.
 					// MyModel_OnStepFinished, MyModel_OnDataRowFinished and the result dialogs all
 					// reach the form through Invoke, which blocks the worker until the UI thread
 					// runs the delegate.
-					tRobotRemoteControlBackgroundService = new Thread(RunWithCsvFile);
+					tReplicationThread = new Thread(RunWithCsvFile);
 					MyModel.InitiateExecutionPauser();
-					tRobotRemoteControlBackgroundService.IsBackground = true;
-					tRobotRemoteControlBackgroundService.Start();
+					tReplicationThread.IsBackground = true;
+					tReplicationThread.Start();
 				}
 			}
 			catch (Exception ex) {
@@ -1150,19 +1150,19 @@ namespace DorbeZo.Tools.AlbeZa.App {
 			}
 		}
 
-		private void StopTAsyncRefreshScreenMirrorUI()
+		private void StopReplication()
 		{
 			if (MyModel != null) {
 				MyModel.StopExecutionPauser();
 			}
 
-			if (tRobotRemoteControlBackgroundService != null) {
+			if (tReplicationThread != null) {
 				// Thread.Abort raises ThreadAbortException inside RunWithCsvFile, so its finally
 				// block still runs: it charges the run through PayThisMachineRunning and marshals
 				// HideStatusCaptions onto the UI thread. When this is reached from FormClosing,
 				// that Invoke targets a form that is closing.
-				tRobotRemoteControlBackgroundService.Abort();
-				tRobotRemoteControlBackgroundService = null;
+				tReplicationThread.Abort();
+				tReplicationThread = null;
 				GC.Collect();
 			}
 		}
@@ -1230,7 +1230,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 		private void ToggleMappingKeyCapture()
 		{
 			if (!mappingKeyMenuItem.Checked) {
-				MyModel.KeyboardController.KeyPauseInit(mAp_Key);
+				MyModel.KeyboardController.KeyPauseInit(mappingKey);
 				if (tTimerRefreshScreenMirror == null) {
 					tTimerRefreshScreenMirror = new System.Windows.Forms.Timer();
 					tTimerRefreshScreenMirror.Tick += TimerRefreshScreenMirror_Tick;
@@ -1269,7 +1269,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 				tTimerRefreshRobotScreenMirror.Tick -= TimerRefreshRobotScreenMirror_Tick;
 			}
 			else {
-				MyModel.KeyboardController.KeyPauseInit(mAp_Key);
+				MyModel.KeyboardController.KeyPauseInit(mappingKey);
 				tTimerRefreshRobotScreenMirror.Interval = 50;
 				// Tick is attached each time the mirror is switched on and detached when it is
 				// switched off, so each tick runs the handler once.
@@ -1283,7 +1283,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 		{
 			bool showRuler = false;
 			if (!MyModel.KeyboardController.KeyPauseCheckIfContinue(ref showRuler)) {
-				MyModel.KeyboardController.KeyPauseInit(mAp_Key);
+				MyModel.KeyboardController.KeyPauseInit(mappingKey);
 				// Every detected key press creates a new stage before the capture is stored into
 				// it.
 				CreateStage();
@@ -1311,7 +1311,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 		{
 			// Background replication is aborted before the unsaved-change prompt, so it stops even
 			// if closing is then cancelled.
-			StopTAsyncRefreshScreenMirrorUI();
+			StopReplication();
 
 			if (HashCode != MyModel.CalculateHashCode()) {
 				DialogResult r = MessageBox.Show("The map was changed. Do you want to save it before closing?",
@@ -1772,7 +1772,7 @@ namespace DorbeZo.Tools.AlbeZa.App {
 			public FrmDesigner owner;
 			public string message;
 
-			internal void ShowErrorStatus()
+			internal void ShowStatusMessage()
 			{
 				owner.executionProcess.Visible = true;
 				owner.executionProcess.Text = message;

@@ -127,7 +127,7 @@ namespace AlbeZa.Tests {
 				Assert.Equal(0.7f, model.ImageSimilarityFactor);
 				Assert.Equal("Ana", model.RobotAuthor);
 				Assert.True(model.ActivateNetworkLimitations);
-				Assert.Equal((byte)Keys.F9, designer.Get<byte>("mAp_Key"));
+				Assert.Equal((byte)Keys.F9, designer.Get<byte>("mappingKey"));
 
 				int hash = model.CalculateHashCode();
 				DesignerHarness.WithDialogs(() => designer.Click("myMenu_opcoesDeExecucao_Click"), d => {
@@ -139,7 +139,7 @@ namespace AlbeZa.Tests {
 				});
 				Assert.Equal(hash, model.CalculateHashCode());
 				Assert.Null(model.LogFolderPath);
-				Assert.Equal((byte)Keys.F9, designer.Get<byte>("mAp_Key"));
+				Assert.Equal((byte)Keys.F9, designer.Get<byte>("mappingKey"));
 			}
 		}
 

@@ -63,7 +63,7 @@ namespace AlbeZa.Tests {
 				AddStage(designer.Model, StageType.CANVAS, null, new Rectangle(10, 10, 40, 20));
 				DesignerHarness.WithDialogs(() => {
 					designer.Click("replicateToolStripMenuItem_Click");
-					while (designer.Get<Thread>("tRobotRemoteControlBackgroundService").IsAlive) {
+					while (designer.Get<Thread>("tReplicationThread").IsAlive) {
 						Application.DoEvents();
 						Thread.Sleep(10);
 					}
